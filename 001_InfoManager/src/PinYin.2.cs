@@ -5,8 +5,6 @@ namespace InfoManager
 {
     public partial class PinYin
     {
-        public static Hashtable hashtable;
-
         public static string ToPinYin(string hanzi)
         {
             StringBuilder builder = new StringBuilder();

@@ -146,7 +146,7 @@ namespace GalviRo.Pages
 
                                          // Files are named with the chapter id, an underscore and
                                          // the one-based page number.
-                                         FileHelper.Write(TempPage.Replace("{page}", PagLink.ToString()), (@"K:\Project\MyProject\GalviRo\GalviRo\test\"+item.TempUrl).Replace(".html", chapter.Id.ToString() + "_" + (i + 1).ToString() + ".html"));
+                                         FileHelper.Write(TempPage.Replace("{page}", PagLink.ToString()), (Directory.GetCurrentDirectory() + "\\test\\"+item.TempUrl).Replace(".html", chapter.Id.ToString() + "_" + (i + 1).ToString() + ".html"));
                                      }
                                  }
                                  else
@@ -154,7 +154,7 @@ namespace GalviRo.Pages
                                      string Lastcontent = string.Empty;
                                      Lastcontent=ReplacePageTag(chapterLength, strChapter, Lastcontent, expectNextChar, expectNChar);
                                      string TempPage = tempCon.ToString().Replace("{content}", Lastcontent);
-                                     FileHelper.Write(TempPage, @"K:\Project\MyProject\GalviRo\GalviRo\test\"+item.TempUrl.Replace(".html",chapter.Id.ToString()+ ".html"));
+                                     FileHelper.Write(TempPage.Replace("{page}", string.Empty), Directory.GetCurrentDirectory() + "\\test\\"+item.TempUrl.Replace(".html",chapter.Id.ToString()+ ".html"));
                                  }
                              }
                          }

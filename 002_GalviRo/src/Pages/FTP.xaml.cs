@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Controls;
-using FirstFloor.ModernUI.Windows.Controls;
 using System.Configuration;
 using System.Collections.Generic;
 using GalviRo.Model;
@@ -8,6 +7,7 @@ using System.Windows.Threading;
 using System.Threading;
 using System.Windows;
 using Lephone.Data;
+using Condition = Lephone.Data.Condition;
 using System.Linq;
 
 
@@ -42,7 +42,7 @@ namespace GalviRo.Pages
             this.Dispatcher.Invoke(new Action(delegate { 
                // Every OperPageHistory row counts as a page waiting to be regenerated, so the
                // label shows the whole table's size.
-               var newsTest = DbEntry.From<OperPageHistory>().Where(Condition.Empty).Select();
+               var newsTest = DbEntry.From<StuOperPageHistory>().Where(Condition.Empty).Select();
                Count.Text = newsTest.Count().ToString();
             }));
         }
@@ -74,7 +74,7 @@ namespace GalviRo.Pages
             List<News> newsList = DbEntry.From<News>().Where(Condition.Empty).Select();
             foreach (News item in newsList)
             {
-                OperPageHistory temp = new OperPageHistory()
+                StuOperPageHistory temp = new StuOperPageHistory()
                 {
                     CateId = item.CateId,
                     DataId = item.Id,
