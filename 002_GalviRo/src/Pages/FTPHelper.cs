@@ -39,14 +39,9 @@ namespace GalviRo.Pages
                     {
                         // CreatPage names a one-page chapter by its id, and each page of a longer
                         // one by its id, an underscore and the one-based page number.
-                        string fileName = config.TempUrl.Replace(".html", history.DataId + ".html");
-                        if (File.Exists(Directory.GetCurrentDirectory() + "\\test\\" + fileName))
+                        Upload(config.TempUrl.Replace(".html", history.DataId + ".html"));
+                        for (int n = 1; Upload(config.TempUrl.Replace(".html", history.DataId + "_" + n + ".html")); n++)
                         {
-                            Upload(fileName);
-                        }
-                        for (int n = 1; File.Exists(Directory.GetCurrentDirectory() + "\\test\\" + config.TempUrl.Replace(".html", history.DataId + "_" + n + ".html")); n++)
-                        {
-                            Upload(config.TempUrl.Replace(".html", history.DataId + "_" + n + ".html"));
                         }
                     }
                 }
@@ -55,19 +50,25 @@ namespace GalviRo.Pages
         }
 
         /// <summary>
-        /// 上传 test 文件夹中的一个页面
+        /// 上传 test 文件夹中的一个页面；页面不存在时返回 false
         /// </summary>
-        private void Upload(string fileName)
+        private bool Upload(string fileName)
         {
+            string path = Directory.GetCurrentDirectory() + "\\test\\" + fileName;
+            if (!File.Exists(path))
+            {
+                return false;
+            }
             FtpWebRequest request = (FtpWebRequest)WebRequest.Create("ftp://" + ftpServerIP + "/" + fileName);
             request.Method = WebRequestMethods.Ftp.UploadFile;
             request.Credentials = new NetworkCredential(ftpUserID, ftpPassword);
-            byte[] content = File.ReadAllBytes(Directory.GetCurrentDirectory() + "\\test\\" + fileName);
+            byte[] content = File.ReadAllBytes(path);
             using (Stream stream = request.GetRequestStream())
             {
                 stream.Write(content, 0, content.Length);
             }
             request.GetResponse().Close();
+            return true;
         }
     }
 }
