@@ -106,6 +106,15 @@ namespace GalviRo.Tests
             Assert.Contains("<a href=\"" + prefix + "1.html\"> <  向前</a>", middle);
             Assert.Contains("<a href=\"" + prefix + "3.html\">向后  > </a>", middle);
         }
+
+        [Fact]
+        public void UpdatePage_ThrowsWhenTheTemplateIsMissing()
+        {
+            Chapter(1, 3);
+            File.Delete(Path.Combine(Folder, "templete", "chapter.html"));
+
+            Assert.Throws<FileNotFoundException>(() => new CreatPage().UpdatePage());
+        }
     }
 
     public class FTPHelperTests : SiteFolder

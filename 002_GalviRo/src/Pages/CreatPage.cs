@@ -22,6 +22,8 @@ namespace GalviRo.Pages
             // Newest configs first, so pages for later configs are written before older ones for
             // the same file name.
             List<StuOperPageConfig> pageList = DbEntry.From<StuOperPageConfig>().Where(Condition.Empty).OrderByDescending(s => s.Id).Select();
+            // A failing config is remembered so the others are still generated, then thrown.
+            Exception error = null;
             foreach (StuOperPageConfig item in pageList)
             {
                 try
@@ -70,9 +72,10 @@ namespace GalviRo.Pages
                                  if (aryZi.Length > count)
                                  {
                                      // Page count rounds up, e.g. 65 pieces give 2 full pages plus
-                                     // 1 for the rest, so 3.
+                                     // 1 for the rest, so 3; a lone blank piece after the final full
+                                     // stop makes no page of its own.
                                      int num = aryZi.Length/count;
-                                     bool isAdd = aryZi.Length%count > 0;
+                                     bool isAdd = aryZi.Length%count > 1 || (aryZi.Length%count == 1 && aryZi[aryZi.Length - 1].Trim() != "");
                                      if (isAdd)
                                      {
                                          num = num + 1;
@@ -161,7 +164,11 @@ namespace GalviRo.Pages
                      }
                 }
                 catch (Exception es)
-                { }
+                { error = es; }
+            }
+            if (error != null)
+            {
+                throw error;
             }
         }
 

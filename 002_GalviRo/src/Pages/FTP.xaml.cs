@@ -42,8 +42,16 @@ namespace GalviRo.Pages
             this.Dispatcher.Invoke(new Action(delegate { 
                // Every OperPageHistory row counts as a page waiting to be regenerated, so the
                // label shows the whole table's size.
-               var newsTest = DbEntry.From<StuOperPageHistory>().Where(Condition.Empty).Select();
-               Count.Text = newsTest.Count().ToString();
+               try
+               {
+                   var newsTest = DbEntry.From<StuOperPageHistory>().Where(Condition.Empty).Select();
+                   Count.Text = newsTest.Count().ToString();
+               }
+               catch (Exception ex)
+               {
+                   // A database error is shown in place of the count and the next tick tries again.
+                   Count.Text = ex.Message;
+               }
             }));
         }
 
@@ -52,7 +60,9 @@ namespace GalviRo.Pages
         private void Button_Click_1(object sender, System.Windows.RoutedEventArgs e)
         {
             // Runs on a separate thread so the database work and FTP upload do not freeze the
-            // window; the buttons are disabled from that thread.
+            // window; the buttons are disabled here first, so a second click starts no second run.
+            BtnAll.IsEnabled = false;
+            BtnPart.IsEnabled = false;
             Thread createPage = new Thread(AllPage);
             createPage.Start();
         }
@@ -67,33 +77,40 @@ namespace GalviRo.Pages
                 BtnPart.IsEnabled = false;
             }));
 
-            #region 添加操作历史
-
-            // Queues an "Edit" history row for every news item, so the following UpdatePage treats
-            // all pages as pending.
-            List<News> newsList = DbEntry.From<News>().Where(Condition.Empty).Select();
-            foreach (News item in newsList)
+            try
             {
-                StuOperPageHistory temp = new StuOperPageHistory()
+                #region 添加操作历史
+
+                // Queues an "Edit" history row for every news item, so the following UpdatePage treats
+                // all pages as pending.
+                List<News> newsList = DbEntry.From<News>().Where(Condition.Empty).Select();
+                foreach (News item in newsList)
                 {
-                    CateId = item.CateId,
-                    DataId = item.Id,
-                    IsSimple = item.IsSimple,
-                    OperName = "Edit"
-                };
-                temp.Save();
+                    StuOperPageHistory temp = new StuOperPageHistory()
+                    {
+                        CateId = item.CateId,
+                        DataId = item.Id,
+                        IsSimple = item.IsSimple,
+                        OperName = "Edit"
+                    };
+                    temp.Save();
+                }
+                #endregion
+
+                //Get FTP Setting
+                string ftpServerIP = ConfigurationManager.AppSettings["ftpServerIP"];
+                string ftpUserID = ConfigurationManager.AppSettings["ftpUserID"];
+                string ftpPassword = ConfigurationManager.AppSettings["ftpPassword"];
+
+                FTPHelper ftpHelper = new FTPHelper(ftpServerIP, ftpUserID, ftpPassword);
+                ftpHelper.UpdatePage();
             }
-            #endregion
+            catch (Exception ex)
+            {
+                // A database or FTP error is shown; the busy state is then restored below.
+                this.Dispatcher.Invoke(new Action(delegate { MessageBox.Show(ex.Message); }));
+            }
 
-            //Get FTP Setting
-            string ftpServerIP = ConfigurationManager.AppSettings["ftpServerIP"];
-            string ftpUserID = ConfigurationManager.AppSettings["ftpUserID"];
-            string ftpPassword = ConfigurationManager.AppSettings["ftpPassword"];
-
-            FTPHelper ftpHelper = new FTPHelper(ftpServerIP, ftpUserID, ftpPassword);
-            ftpHelper.UpdatePage();
-
-            // If anything above throws, this never runs and the buttons stay disabled.
             this.Dispatcher.Invoke(new Action(delegate
             {
                 IsBusy.Visibility = Visibility.Hidden;
@@ -109,6 +126,8 @@ namespace GalviRo.Pages
 
         private void Button_Click_2(object sender, System.Windows.RoutedEventArgs e)
         {
+            BtnAll.IsEnabled = false;
+            BtnPart.IsEnabled = false;
             Thread createPage = new Thread(PartUpdate);
             createPage.Start();
         }
@@ -127,12 +146,20 @@ namespace GalviRo.Pages
                 BtnPart.IsEnabled = false;
             }));
 
-            //Get FTP Setting
-            string ftpServerIP = ConfigurationManager.AppSettings["ftpServerIP"];
-            string ftpUserID = ConfigurationManager.AppSettings["ftpUserID"];
-            string ftpPassword = ConfigurationManager.AppSettings["ftpPassword"];
-            FTPHelper ftpHelper = new FTPHelper(ftpServerIP, ftpUserID, ftpPassword);
-            ftpHelper.UpdatePage();
+            try
+            {
+                //Get FTP Setting
+                string ftpServerIP = ConfigurationManager.AppSettings["ftpServerIP"];
+                string ftpUserID = ConfigurationManager.AppSettings["ftpUserID"];
+                string ftpPassword = ConfigurationManager.AppSettings["ftpPassword"];
+                FTPHelper ftpHelper = new FTPHelper(ftpServerIP, ftpUserID, ftpPassword);
+                ftpHelper.UpdatePage();
+            }
+            catch (Exception ex)
+            {
+                // A database or FTP error is shown, then the busy state is restored.
+                this.Dispatcher.Invoke(new Action(delegate { MessageBox.Show(ex.Message); }));
+            }
 
             this.Dispatcher.Invoke(new Action(delegate
             {
