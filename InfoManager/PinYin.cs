@@ -9,7 +9,7 @@ namespace InfoManager
 {
     public partial class PinYin
     {
-        //1.汉字字符集
+        //汉字字符集
         public static Hashtable hashtable = PinYin.InitPinYin();
 
         /// <summary>
