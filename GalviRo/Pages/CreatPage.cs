@@ -54,13 +54,13 @@ namespace GalviRo.Pages
                              while (temp != null);
 
                              // Only chapters with BookId at most 83 are rendered.
-                             List<StuBookChapter> chatList = DbEntry.From<StuBookChapter>().Where(o => o.BookId <= 83).Select();
-                             foreach (StuBookChapter chapter in chatList)
+                             List<StuBookChapter> chapterList = DbEntry.From<StuBookChapter>().Where(o => o.BookId <= 83).Select();
+                             foreach (StuBookChapter chapter in chapterList)
                              {
                                  int chapterLength = chapter.ChapterContent.Length;
                                  string strChapter = chapter.ChapterContent;
 
-                                 char expectNextChar = '\r';
+                                 char expectRChar = '\r';
                                  char expectNChar = '\n';
                                  int count = 30;
 
@@ -83,7 +83,7 @@ namespace GalviRo.Pages
                                      for (int i = 0; i < num ; i++)
                                      {
                                          string content = string.Empty;
-                                         string Lastcontent2 = string.Empty;
+                                         string Lastcontent = string.Empty;
                                          // Every page but the last takes exactly 30 pieces; the
                                          // last takes whatever remains.
                                          if (i != num - 1)
@@ -97,7 +97,7 @@ namespace GalviRo.Pages
                                                      content = content + aryZi[j] + '。';
                                                  }
                                              }
-                                             Lastcontent2 = ReplacePageTag(content.Length, content, Lastcontent2, expectNextChar, expectNChar);
+                                             Lastcontent = ReplacePageTag(content.Length, content, Lastcontent, expectRChar, expectNChar);
                                          }
                                          else
                                          {
@@ -108,10 +108,10 @@ namespace GalviRo.Pages
                                                      content = content + aryZi[k] + '。';
                                                  }
                                              }
-                                             Lastcontent2 = ReplacePageTag(content.Length, content, Lastcontent2, expectNextChar, expectNChar);
+                                             Lastcontent = ReplacePageTag(content.Length, content, Lastcontent, expectRChar, expectNChar);
                                          }
 
-                                         string TempPage = tempCon.ToString().Replace("{content}", Lastcontent2);
+                                         string TempPage = tempCon.ToString().Replace("{content}", Lastcontent);
                                          //生成页面标签
                                          StringBuilder PagLink = new StringBuilder();
                                          PagLink.Append("<div class=\"badoo\">");
@@ -155,7 +155,7 @@ namespace GalviRo.Pages
                                  else
                                  {
                                      string Lastcontent = string.Empty;
-                                     Lastcontent=ReplacePageTag(chapterLength, strChapter, Lastcontent, expectNextChar, expectNChar);
+                                     Lastcontent=ReplacePageTag(chapterLength, strChapter, Lastcontent, expectRChar, expectNChar);
                                      string TempPage = tempCon.ToString().Replace("{content}", Lastcontent);
                                      FileHelper.Write(TempPage.Replace("{page}", string.Empty), Directory.GetCurrentDirectory() + "\\test\\"+item.TempUrl.Replace(".html",chapter.Id.ToString()+ ".html"));
                                  }
@@ -175,19 +175,19 @@ namespace GalviRo.Pages
         /// <summary>
         /// 分页标签替换
         /// </summary>
-        private static string ReplacePageTag(int WordsLength, string WordsContent, string LastContent, char expectNextChar, char expectNChar)
+        private static string ReplacePageTag(int WordsLength, string WordsContent, string LastContent, char expectRChar, char expectNChar)
         {
             // The text is read one character at a time, so each Chinese character gets its own box
             // with its pinyin.
-            for (int pagei = 0; pagei < WordsLength; pagei++)
+            for (int i = 0; i < WordsLength; i++)
             {
-                string strValue = WordsContent.Substring(pagei, 1);
+                string strValue = WordsContent.Substring(i, 1);
                 if (strValue != "" && CompareInfo.isHanZi(char.Parse(strValue)))
                 {
                     LastContent = LastContent + "<A class=fontbox >" + strValue + "<SPAN>" +
                                   PinYin.ToPinYin(strValue) + "</SPAN></A>";
                 }
-                else if (char.Parse(strValue) == expectNextChar || char.Parse(strValue) == expectNChar)
+                else if (char.Parse(strValue) == expectRChar || char.Parse(strValue) == expectNChar)
                 {
                     LastContent = LastContent + "</br>";
                 }

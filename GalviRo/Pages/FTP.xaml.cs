@@ -22,7 +22,6 @@ namespace GalviRo.Pages
             //Get FTP Setting
             string ftpServerIP = ConfigurationManager.AppSettings["ftpServerIP"];
             string ftpUserID = ConfigurationManager.AppSettings["ftpUserID"];
-            string ftpPassword = ConfigurationManager.AppSettings["ftpPassword"];
             FtpAddress.Text = ftpServerIP;
             FtpUser.Text = ftpUserID;
 
@@ -40,12 +39,12 @@ namespace GalviRo.Pages
             // Tick already runs on the UI thread for a DispatcherTimer, so this Invoke runs
             // synchronously in place; the count query blocks the UI each time.
             this.Dispatcher.Invoke(new Action(delegate { 
-               // Every OperPageHistory row counts as a page waiting to be regenerated, so the
+               // Every StuOperPageHistory row counts as a page waiting to be regenerated, so the
                // label shows the whole table's size.
                try
                {
-                   var newsTest = DbEntry.From<StuOperPageHistory>().Where(Condition.Empty).Select();
-                   Count.Text = newsTest.Count().ToString();
+                   var historyList = DbEntry.From<StuOperPageHistory>().Where(Condition.Empty).Select();
+                   Count.Text = historyList.Count().ToString();
                }
                catch (Exception ex)
                {
@@ -133,7 +132,7 @@ namespace GalviRo.Pages
         }
 
         /// <summary>
-        /// Same as AllPage but without queuing, so only pages already in OperPageHistory are
+        /// Same as AllPage but without queuing, so only pages already in StuOperPageHistory are
         /// uploaded.
         /// </summary>
         public void PartUpdate()
